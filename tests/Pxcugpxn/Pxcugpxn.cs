@@ -114,6 +114,9 @@ namespace Pxcpgpxn.Teste
             this.Linha(tabela).Checked = true;
         }
 
+        /// <summary>
+        /// Conteúdo de um arquivo gerado na pasta do teste
+        /// </summary>
         private string Ler(params string[] partes)
         {
             return File.ReadAllText(Path.Combine(this.pasta, Path.Combine(partes)));
