@@ -83,5 +83,16 @@ namespace System.Data.OleDb
             }
             return chave;
         }
+
+        /// <summary>
+        /// Fecha a base e libera o arquivo
+        /// </summary>
+        public void Dispose()
+        {
+            if (this.conexao != null)
+            {
+                this.conexao.Dispose();
+            }
+        }
     }
 }

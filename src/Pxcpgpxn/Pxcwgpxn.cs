@@ -41,7 +41,7 @@ namespace Pxcpgpxn
                 case OleDbType.BSTR:
                     break;
                 case OleDbType.BigInt:
-                    break;
+                    return typeof(Int64).Name;
                 case OleDbType.Binary:
                     break;
                 case OleDbType.Boolean:
@@ -65,7 +65,7 @@ namespace Pxcpgpxn
                 case OleDbType.Filetime:
                     break;
                 case OleDbType.Guid:
-                    break;
+                    return typeof(Guid).Name;
                 case OleDbType.IDispatch:
                     break;
                 case OleDbType.IUnknown:
@@ -82,17 +82,18 @@ namespace Pxcpgpxn
                 case OleDbType.PropVariant:
                     break;
                 case OleDbType.SmallInt:
-                case OleDbType.Single:
                 case OleDbType.TinyInt:
                     return typeof(Int16).Name;
+                case OleDbType.Single:
+                    return typeof(Single).Name;
                 case OleDbType.UnsignedBigInt:
-                    break;
+                    return typeof(Decimal).Name;
                 case OleDbType.UnsignedInt:
-                    break;
+                    return typeof(Int64).Name;
                 case OleDbType.UnsignedSmallInt:
-                    break;
+                    return typeof(Int32).Name;
                 case OleDbType.UnsignedTinyInt:
-                    break;
+                    return typeof(Byte).Name;
                 case OleDbType.VarBinary:
                     break;
                 case OleDbType.VarChar:
@@ -288,11 +289,11 @@ namespace Pxcpgpxn
             codigo.Append("        {\n");
             codigo.Append("            RN").Append(tabela).Append(" rn").Append(tabela).Append(" = this.Infra.InstanciarRN<RN").Append(tabela).Append(">();\n");
             codigo.Append("            TO").Append(tabela).Append(" to").Append(tabela).Append(" = new TO").Append(tabela).Append("();\n");
-            codigo.Append("            toCartao.Bandeira = \"V\";\n");
-            codigo.Append("            toCartao.CodCliente = 191;\n");
-            codigo.Append("            toCartao.Limite = 1;\n");
-            codigo.Append("            toCartao.NumCartao = 1;\n");
-            codigo.Append("            toCartao.TipoPessoa = \"J\";\n");
+            codigo.Append("            to").Append(tabela).Append("./* campo1 */ = /* valor1 */;\n");
+            codigo.Append("            to").Append(tabela).Append("./* campo2 */ = /* valor2 */;\n");
+            codigo.Append("            to").Append(tabela).Append("./* campo3 */ = /* valor3 */;\n");
+            codigo.Append("            to").Append(tabela).Append("./* campo4 */ = /* valor4 */;\n");
+            codigo.Append("            to").Append(tabela).Append("./* campo5 */ = /* valor5 */;\n");
             codigo.Append("            Retorno<Int32> retIncluir = rn").Append(tabela).Append(".Incluir(to").Append(tabela).Append(");\n");
             codigo.Append("\n");
             codigo.Append("            Assert.IsFalse(retIncluir.Ok, \"RN1 - falhou, incluiu e não deveria.\");\n");
@@ -319,7 +320,13 @@ namespace Pxcpgpxn
                     case "Int32":
                     case "Decimal":
                     case "Int16":
+                    case "Single":
+                    case "Int64":
+                    case "Byte":
                         codigo.Append("0");
+                        break;
+                    case "Guid":
+                        codigo.Append("Guid.NewGuid()");
                         break;
                     case "Boolean":
                         codigo.Append("false");
@@ -336,12 +343,12 @@ namespace Pxcpgpxn
                     default:
                         break;
                 }
-                codigo.Append("\n");
+                codigo.Append(";\n");
             }
             codigo.Append("            Retorno<Int32> retIncluir = rn").Append(tabela).Append(".Incluir(to").Append(tabela).Append(");\n");
             codigo.Append("\n");
             codigo.Append("            Assert.IsTrue(retIncluir.Ok, \"Incluir - erro, retornou: {0}\", retIncluir.Mensagem.ParaOperador);\n");
-            codigo.Append("            Assert.Pass(\"--- conferindo se incluiu na base ---\");\n");
+            codigo.Append("            Console.WriteLine(\"--- conferindo se incluiu na base ---\");\n");
             codigo.Append("            to").Append(tabela).Append(" = new TO").Append(tabela).Append("();\n");
             codigo.Append("            to").Append(tabela).Append("./* campo1 */ = /* valorX */;\n");
             codigo.Append("            Retorno<List<TO").Append(tabela).Append(">> retListar = rn").Append(tabela).Append(".Listar(to").Append(tabela).Append(");\n");
@@ -355,6 +362,7 @@ namespace Pxcpgpxn
             codigo.Append("                    }\n");
             codigo.Append("                }\n");
             codigo.Append("            }\n");
+            codigo.Append("            Assert.Fail(\"Dados não encontrados na base.\");\n");
             codigo.Append("        }\n");
             codigo.Append("\n");
             codigo.Append("        [Test(Description = \"\\n========== Alterar =========\")]\n");
@@ -367,7 +375,7 @@ namespace Pxcpgpxn
             codigo.Append("            Retorno<Int32> retAlterar = rn").Append(tabela).Append(".Alterar(to").Append(tabela).Append(");\n");
             codigo.Append("\n");
             codigo.Append("            Assert.IsTrue(retAlterar.Ok, \"Alterar - erro, retornou: {0}\", retAlterar.Mensagem.ParaOperador);\n");
-            codigo.Append("            Assert.Pass(\"--- conferindo se alterou na base ---\");\n");
+            codigo.Append("            Console.WriteLine(\"--- conferindo se alterou na base ---\");\n");
             codigo.Append("            to").Append(tabela).Append(" = new TO").Append(tabela).Append("();\n");
             codigo.Append("            to").Append(tabela).Append("./* campo1 */ = /* valorX */;\n");
             codigo.Append("            Retorno<List<TO").Append(tabela).Append(">> retListar = rn").Append(tabela).Append(".Listar(to").Append(tabela).Append(");\n");
@@ -381,6 +389,7 @@ namespace Pxcpgpxn
             codigo.Append("                    }\n");
             codigo.Append("                }\n");
             codigo.Append("            }\n");
+            codigo.Append("            Assert.Fail(\"Não alterou a base.\");\n");
             codigo.Append("        }\n");
             codigo.Append("\n");
             codigo.Append("        [Test(Description = \"\\n========== Alterar.1 =========\\nAlterando ").Append(tabela).Append(" inexistente\")]\n");
@@ -389,8 +398,8 @@ namespace Pxcpgpxn
             codigo.Append("            RN").Append(tabela).Append(" rn").Append(tabela).Append(" = this.Infra.InstanciarRN<RN").Append(tabela).Append(">();\n");
             codigo.Append("            TO").Append(tabela).Append(" to").Append(tabela).Append(" = new TO").Append(tabela).Append("();\n");
             codigo.Append("            to").Append(tabela).Append(" = new TO").Append(tabela).Append("();\n");
-            codigo.Append("            to").Append(tabela).Append(".Limite = 20;\n");
-            codigo.Append("            to").Append(tabela).Append(".NumCartao = 3331;\n");
+            codigo.Append("            to").Append(tabela).Append("./* campo2 */ = /* valor1 */;\n");
+            codigo.Append("            to").Append(tabela).Append("./* campo1 */ = /* valor inexistente */;\n");
             codigo.Append("            Retorno<Int32> retAlterar = rn").Append(tabela).Append(".Alterar(to").Append(tabela).Append(");\n");
             codigo.Append("\n");
             codigo.Append("            Assert.IsFalse(retAlterar.Ok, \"Alterar - alterou, mas o ").Append(tabela).Append(" não existe.\");\n");
@@ -416,18 +425,18 @@ namespace Pxcpgpxn
             codigo.Append("            if (retListar.Dados.Count == 1)\n");
             codigo.Append("            {\n");
             codigo.Append("                to").Append(tabela).Append(" = retListar.Dados[0];\n");
-            codigo.Append("                if (toCartao./*campo1*/.LerConteudoOuPadrao() != /* ? */)\n");
+            codigo.Append("                if (to").Append(tabela).Append("./*campo1*/.LerConteudoOuPadrao() != /* ? */)\n");
             codigo.Append("                {\n");
-            codigo.Append("                    Assert.Pass(\"Número do cartão errado\");\n");
+            codigo.Append("                    Assert.Fail(\"Número do cartão errado\");\n");
             codigo.Append("                }\n");
             codigo.Append("            }\n");
             codigo.Append("            else if (retListar.Dados.Count == 0)\n");
             codigo.Append("            {\n");
-            codigo.Append("                Assert.Pass(\"Erro, não tem nada na lista\");\n");
+            codigo.Append("                Assert.Fail(\"Erro, não tem nada na lista\");\n");
             codigo.Append("            }\n");
             codigo.Append("            else\n");
             codigo.Append("            {\n");
-            codigo.Append("                Assert.Pass(\"Erro, listou mais de 1\");\n");
+            codigo.Append("                Assert.Fail(\"Erro, listou mais de 1\");\n");
             codigo.Append("            }\n");
             codigo.Append("        }\n");
             codigo.Append("\n");
@@ -447,7 +456,7 @@ namespace Pxcpgpxn
             codigo.Append("            Retorno<Int32> retExcluir = rn").Append(tabela).Append(".Excluir(to").Append(tabela).Append(");\n");
             codigo.Append("\n");
             codigo.Append("            Assert.IsTrue(retExcluir.Ok, \"Excluir - erro, retornou: {0}\", retExcluir.Mensagem.ParaOperador);\n");
-            codigo.Append("            Assert.Pass(\"Conferindo a lista na base:\");\n");
+            codigo.Append("            Console.WriteLine(\"Conferindo a lista na base:\");\n");
             codigo.Append("            to").Append(tabela).Append(" = new TO").Append(tabela).Append("();\n");
             for (int i = 0; i < campospk.Count; i++)
             {
@@ -460,13 +469,13 @@ namespace Pxcpgpxn
             codigo.Append("            Retorno<List<TO").Append(tabela).Append(">> retListar = rn").Append(tabela).Append(".Listar(to").Append(tabela).Append(");\n");
             codigo.Append("            if (!retListar.Ok)\n");
             codigo.Append("            {\n");
-            codigo.Append("                Assert.Pass(\"Listar - erro, retornou: {0}\", retListar.Mensagem.ParaOperador);\n");
+            codigo.Append("                Assert.Fail(\"Listar - erro, retornou: {0}\", retListar.Mensagem.ParaOperador);\n");
             codigo.Append("            }\n");
             codigo.Append("            else\n");
             codigo.Append("            {\n");
             codigo.Append("                if (retListar.Dados.Count > 0)\n");
             codigo.Append("                {\n");
-            codigo.Append("                    Assert.Pass(\"Encontrou o registro na base, ou seja, não apagou\");\n");
+            codigo.Append("                    Assert.Fail(\"Encontrou o registro na base, ou seja, não apagou\");\n");
             codigo.Append("                }\n");
             codigo.Append("                else\n");
             codigo.Append("                {\n");
@@ -2018,6 +2027,7 @@ namespace Pxcpgpxn
             codigo.Append("                if (!retListar.Ok)\n");
             codigo.Append("                {\n");
             codigo.Append("                    Console.WriteLine(retListar.Mensagem);\n");
+            codigo.Append("                    return;\n");
             codigo.Append("                }\n");
             codigo.Append("\n");
             codigo.Append("                TO");
@@ -2121,6 +2131,7 @@ namespace Pxcpgpxn
             codigo.Append("                if (!retListar.Ok)\n");
             codigo.Append("                {\n");
             codigo.Append("                    Console.WriteLine(retListar.Mensagem);\n");
+            codigo.Append("                    return;\n");
             codigo.Append("                }\n");
             codigo.Append("                TO");
             codigo.Append(nomeTabela);
@@ -2511,6 +2522,10 @@ namespace Pxcpgpxn
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                this.conexao.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using NUnit.Framework;
@@ -38,7 +39,8 @@ namespace Pxcpgpxn.Teste
                 conexao.Open();
                 SqliteCommand comando = conexao.CreateCommand();
                 comando.CommandText =
-                    "CREATE TABLE CLIENTE (COD_CLIENTE Integer NOT NULL PRIMARY KEY, NOME VarWChar(50) NOT NULL, DATA_CADASTRO Date, ATIVO Boolean);" +
+                    "CREATE TABLE CLIENTE (COD_CLIENTE Integer NOT NULL PRIMARY KEY, NOME VarWChar(50) NOT NULL, DATA_CADASTRO Date, ATIVO Boolean," +
+                    " NIVEL UnsignedTinyInt, PESO Single, SALDO BigInt, QTD UnsignedInt, CHAVE Guid);" +
                     "CREATE TABLE CARTAO (NUM_CARTAO Integer NOT NULL, COD_CLIENTE Integer NOT NULL, BANDEIRA WChar(1) NOT NULL, LIMITE Currency," +
                     " PRIMARY KEY (NUM_CARTAO, COD_CLIENTE));";
                 comando.ExecuteNonQuery();
@@ -122,6 +124,14 @@ namespace Pxcpgpxn.Teste
             return File.ReadAllText(Path.Combine(this.pasta, Path.Combine(partes)));
         }
 
+        /// <summary>
+        /// Mensagens das chamadas Assert.Pass ou Assert.Fail de um teste gerado
+        /// </summary>
+        private IEnumerable<string> Mensagens(string assert, string teste)
+        {
+            return Regex.Matches(teste, "^ *Assert\\." + assert + "\\(\"([^\"]*)", RegexOptions.Multiline).Cast<Match>().Select(mensagem => mensagem.Groups[1].Value);
+        }
+
         [Test]
         public void Iniciar_ListaUmaLinhaPorTabela()
         {
@@ -182,7 +192,13 @@ namespace Pxcpgpxn.Teste
             StringAssert.DoesNotContain("LIMITE", rn, "LIMITE aceita nulo");
             StringAssert.Contains("toCartao.Limite = Tela.Ler<Double>(\"Informe o conteúdo para limite: \");",
                 this.Ler("Pxcwabxn_Cartao", "pgm", "Pxcwabxn_TelaCartao.cs"));
-            StringAssert.Contains("public class TestaCartao : AplicacaoTela", this.Ler("Pxcuabxn_TestaCartao", "pgm", "Pxcuabxn_TestaCartao.cs"));
+            string teste = this.Ler("Pxcuabxn_TestaCartao", "pgm", "Pxcuabxn_TestaCartao.cs");
+            StringAssert.Contains("public class TestaCartao : AplicacaoTela", teste);
+            CollectionAssert.AreEqual(new string[] { "Dados encontrados na base.", "Alterou a base para limite igual a /* valor1 */.",
+                "Não encontrou o registro na base, ou seja, a exclusão funcionou" }, this.Mensagens("Pass", teste), "só o sucesso passa");
+            CollectionAssert.AreEqual(new string[] { "Dados não encontrados na base.", "Não alterou a base.", "Número do cartão errado",
+                "Erro, não tem nada na lista", "Erro, listou mais de 1", "Listar - erro, retornou: {0}",
+                "Encontrou o registro na base, ou seja, não apagou" }, this.Mensagens("Fail", teste));
             StringAssert.Contains("<Compile Include=\"pgm\\Pxcsabxn_MensagemCartao.cs\" />", this.Ler("Pxcsabxn_Cartao", "Pxcsabxn.csproj"));
             foreach (string arquivo in new string[] { "Pxcqabxn_Cartao/Pxcqabxn.csproj", "Pxcqabxn_Cartao/pgm/Pxcqabxn_AssemblyInfo.cs",
                 "Pxcsabxn_Cartao/pgm/Pxcsabxn_AssemblyInfo.cs", "Pxcsabxn_Cartao/pgm/Pxcsabxn_MensagemCartao.cs",
@@ -216,8 +232,9 @@ namespace Pxcpgpxn.Teste
             StringAssert.Contains("[assembly: AssemblyTitle(\"Pxcbtoxn\")]", this.Ler("Pxcbtoxn", "pgm", "Pxcbtoxn_AssemblyInfo.cs"));
             StringAssert.Contains("#region Campos chave primária\n        private CampoTabela<Int32> numCartao;\n        private CampoTabela<Int32> codCliente;\n"
                 + "        #endregion", this.Ler("Pxcbtoxn", "pgm", "Pxcbtoxn_TOCartao.cs"));
-            StringAssert.Contains("private CampoTabela<String> nome;\n        private CampoTabela<DateTime> dataCadastro;\n        private CampoTabela<Boolean> ativo;",
-                this.Ler("Pxcbtoxn", "pgm", "Pxcbtoxn_TOCliente.cs"));
+            StringAssert.Contains("private CampoTabela<String> nome;\n        private CampoTabela<DateTime> dataCadastro;\n        private CampoTabela<Boolean> ativo;\n"
+                + "        private CampoTabela<Byte> nivel;\n        private CampoTabela<Single> peso;\n        private CampoTabela<Int64> saldo;\n"
+                + "        private CampoTabela<Int64> qtd;\n        private CampoTabela<Guid> chave;", this.Ler("Pxcbtoxn", "pgm", "Pxcbtoxn_TOCliente.cs"));
         }
 
         [Test]
