@@ -43,7 +43,7 @@ namespace Pxcpgpxn
                 case OleDbType.BigInt:
                     return typeof(Int64).Name;
                 case OleDbType.Binary:
-                    break;
+                    return typeof(Byte[]).Name;
                 case OleDbType.Boolean:
                     return typeof(Boolean).Name;
                 case OleDbType.Char:
@@ -73,7 +73,7 @@ namespace Pxcpgpxn
                 case OleDbType.Integer:
                     return typeof(Int32).Name;
                 case OleDbType.LongVarBinary:
-                    break;
+                    return typeof(Byte[]).Name;
                 case OleDbType.LongVarChar:
                 case OleDbType.LongVarWChar:
                     return typeof(string).Name;
@@ -95,7 +95,7 @@ namespace Pxcpgpxn
                 case OleDbType.UnsignedTinyInt:
                     return typeof(Byte).Name;
                 case OleDbType.VarBinary:
-                    break;
+                    return typeof(Byte[]).Name;
                 case OleDbType.VarChar:
                     return typeof(string).Name;
                 case OleDbType.VarNumeric:
@@ -327,6 +327,9 @@ namespace Pxcpgpxn
                         break;
                     case "Guid":
                         codigo.Append("Guid.NewGuid()");
+                        break;
+                    case "Byte[]":
+                        codigo.Append("new Byte[0]");
                         break;
                     case "Boolean":
                         codigo.Append("false");

@@ -40,7 +40,7 @@ namespace Pxcpgpxn.Teste
                 SqliteCommand comando = conexao.CreateCommand();
                 comando.CommandText =
                     "CREATE TABLE CLIENTE (COD_CLIENTE Integer NOT NULL PRIMARY KEY, NOME VarWChar(50) NOT NULL, DATA_CADASTRO Date, ATIVO Boolean," +
-                    " NIVEL UnsignedTinyInt, PESO Single, SALDO BigInt, QTD UnsignedInt, CHAVE Guid);" +
+                    " NIVEL UnsignedTinyInt, PESO Single, SALDO BigInt, QTD UnsignedInt, CHAVE Guid, FOTO Binary);" +
                     "CREATE TABLE CARTAO (NUM_CARTAO Integer NOT NULL, COD_CLIENTE Integer NOT NULL, BANDEIRA WChar(1) NOT NULL, LIMITE Currency," +
                     " PRIMARY KEY (NUM_CARTAO, COD_CLIENTE));";
                 comando.ExecuteNonQuery();
@@ -234,7 +234,7 @@ namespace Pxcpgpxn.Teste
                 + "        #endregion", this.Ler("Pxcbtoxn", "pgm", "Pxcbtoxn_TOCartao.cs"));
             StringAssert.Contains("private CampoTabela<String> nome;\n        private CampoTabela<DateTime> dataCadastro;\n        private CampoTabela<Boolean> ativo;\n"
                 + "        private CampoTabela<Byte> nivel;\n        private CampoTabela<Single> peso;\n        private CampoTabela<Int64> saldo;\n"
-                + "        private CampoTabela<Int64> qtd;\n        private CampoTabela<Guid> chave;", this.Ler("Pxcbtoxn", "pgm", "Pxcbtoxn_TOCliente.cs"));
+                + "        private CampoTabela<Int64> qtd;\n        private CampoTabela<Guid> chave;\n        private CampoTabela<Byte[]> foto;", this.Ler("Pxcbtoxn", "pgm", "Pxcbtoxn_TOCliente.cs"));
         }
 
         [Test]
