@@ -2375,11 +2375,9 @@ namespace Pxcpgpxn
                 Directory.CreateDirectory(destino + identificador);
             if (!Directory.Exists(destino + identificador + "\\pgm"))
                 Directory.CreateDirectory(destino + identificador + "\\pgm");
-            ListViewItem item;
             //gera a lista de TOs, para montar o XML de projeto
-            foreach (var itemTemp in lvwTabela.Items)
+            foreach (ListViewItem item in lvwTabela.Items)
             {
-                item = (ListViewItem)itemTemp;
                 tabelas.Add(item.Text);
             }
             //primeiro gera o XML
@@ -2397,9 +2395,8 @@ namespace Pxcpgpxn
                 sw.Close();
             }
             //agora monta os TOs
-            foreach (var itemTemp in lvwTabela.Items)
+            foreach (ListViewItem item in lvwTabela.Items)
             {
-                item = (ListViewItem)itemTemp;
                 string tabela = item.Text;
                 DevolveCampos(tabela, out campospk, out camposNotNull, out campos, out tipos, out nomeCampos);
                 codigo = this.MontaTO(tabela, campospk, tipos, campos, nomeCampos);
